@@ -5,7 +5,7 @@ using System.IO;
 
 namespace DALRIRIA
 {
-    class BoomFirstTimeRun
+    public class BoomFirstTimeRun
     {
         /// <summary>
         /// RUNS ONCE ON A FRESH WORK PATH. THE PATH IS JOINED TO THE FILE NAME WITH NO SEPARATOR,

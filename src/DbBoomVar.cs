@@ -6,7 +6,7 @@ namespace DALRIRIA
     /// ZERO FOR IDS AND NULL FOR TEXT. A NULL OR ZERO THEREFORE MAY MEAN "NOT LOADED" AS WELL AS
     /// "EMPTY".
     /// </summary>
-    class DbBoomVar
+    public class DbBoomVar
     {
         /// <summary>
         /// THE SETTERS DO NO CHECKING. ANY INT, INCLUDING ZERO OR A NEGATIVE NUMBER, IS STORED AS

@@ -12,7 +12,7 @@ namespace DALRIRIA
     /// method opens its own connection and closes it in finally, so no connection outlives a call.
     /// Every read returns a new list, empty when no row matches. Every write returns an empty list.
     /// </summary>
-    class MYSQLDB
+    public class MYSQLDB
     {
         /// <summary>
         /// The settings file is read again from this fixed path on every GetConnection call, so
