@@ -39,10 +39,10 @@ namespace DALRIRIA
 
             foreach (string line in sN3)
             {
-                // Only words[1] is kept, so a value that itself contains '=' is cut at that
-                // character. For example, "MYSQL_PASS=a=b" gives "a". Keys and values are not
-                // trimmed, so "MYSQL_HOST = x" matches no key.
-                string[] words = line.Split('=');
+                // The line is split at its first '=' only, so a value may itself contain '='.
+                // For example, "MYSQL_PASS=a=b" gives "a=b". Keys and values are not trimmed, so
+                // "MYSQL_HOST = x" matches no key.
+                string[] words = line.Split(new[] { '=' }, 2);
 
                 // The key match is exact and case-sensitive. If a key appears on several lines,
                 // the last one wins. A matching key with no '=' after it throws, because words[1]
@@ -2579,6 +2579,8 @@ namespace DALRIRIA
                 cmd1.CommandText = "INSERT INTO RUN(LotNumber) VALUES(?LotNumber)";
 
                 cmd1.Parameters.AddWithValue("@LotNumber", boomPassVar1);
+                cmd1.Connection = connection;
+                cmd1.ExecuteNonQuery();
 
 
             }

@@ -136,6 +136,14 @@ namespace DALRIRIA.Tests
         }
 
         [Fact]
+        public void ReadConfig_KeepsAnEqualsSignInsideAValue()
+        {
+            File.WriteAllText(MYSQLDB.CONST_CONFIGFILE, "MYSQL_PASS=a=b" + Environment.NewLine);
+
+            Assert.Equal("a=b", MYSQLDB.ReadConfig()[4]);
+        }
+
+        [Fact]
         public void AddTbaOrder_IsReadBackByGetAllOrdersAndGetOrderDetails()
         {
             string id = AddOrder("L100");
@@ -317,6 +325,18 @@ namespace DALRIRIA.Tests
 
             Assert.Equal("L100", MYSQLDB.GetProductByMatrix("ate").Single().PRODUCTLMKNUM);
             Assert.Equal("L200", MYSQLDB.GetProductByMaterial("tee").Single().PRODUCTLMKNUM);
+        }
+
+        [Fact]
+        public void AddTbaShipping_AddsARunWithItsLotNumber()
+        {
+            int before = MYSQLDB.GetShipping().Count;
+
+            MYSQLDB.AddTbaShipping("X");
+
+            List<DbBoomVar> runs = MYSQLDB.GetShipping();
+            Assert.Equal(before + 1, runs.Count);
+            Assert.Equal("X", Sql("SELECT LotNumber FROM RUN WHERE RUNID = @id", runs.Last().RUNID));
         }
 
         [Fact]
