@@ -224,8 +224,10 @@ namespace DALRIRIA.Tests
             MYSQLDB.UpdateAdvancedTba(third, Day, "L300", "CUST", "LAB1", "Acetone", "Water", "10", "2027-12-01",
                 "2", "500", "Bottle", "new", "SH", "EF", "3", "RM");
 
-            Assert.Equal(new[] { "AB", Day, "rush" }, new[] { Order(first).WORKININITIALS, Order(first).WORKINASSIGNED, Order(first).WORKINCOMMENTS });
-            Assert.Equal(new[] { "CD", Day }, new[] { Order(second).WORKININITIALS, Order(second).WORKINASSIGNED });
+            DbBoomVar updated = Order(first);
+            Assert.Equal(new[] { "AB", Day, "rush" }, new[] { updated.WORKININITIALS, updated.WORKINASSIGNED, updated.WORKINCOMMENTS });
+            DbBoomVar added = Order(second);
+            Assert.Equal(new[] { "CD", Day }, new[] { added.WORKININITIALS, added.WORKINASSIGNED });
             DbBoomVar advanced = Order(third);
             Assert.Equal(new[] { "EF", "EF", Day, "2026-12-01" }, new[] { advanced.WORKININITIALS, advanced.WORKINORDERED_BY, advanced.WORKINASSIGNED, advanced.WORKINDATE });
         }
