@@ -2339,7 +2339,8 @@ namespace DALRIRIA
 
 
         public static List<DbBoomVar> UpdateTbaShipping(
-            string passExpirationDate
+            string passPriKeyId,
+            string passLotNumber
             )
         {
             var connection = GetConnection();
@@ -2362,7 +2363,8 @@ namespace DALRIRIA
                     cmd1.CommandText = query;
 
 
-                    cmd1.Parameters.AddWithValue("@PriKeyId", passExpirationDate);
+                    cmd1.Parameters.AddWithValue("@LotNumber", passLotNumber);
+                    cmd1.Parameters.AddWithValue("@PriKeyId", passPriKeyId);
 
                     cmd1.Connection = connection;
                     cmd1.ExecuteNonQuery();

@@ -58,5 +58,6 @@ CREATE TABLE RUN (
     RUNID INT AUTO_INCREMENT PRIMARY KEY,
     CODE TEXT,
     RUN TEXT,
-    LotNumber TEXT
+    LotNumber TEXT,
+    PriKeyCust INT
 );

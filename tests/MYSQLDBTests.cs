@@ -330,7 +330,7 @@ namespace DALRIRIA.Tests
         }
 
         [Fact]
-        public void AddTbaShipping_AddsARunWithItsLotNumber()
+        public void AddTbaShipping_AndUpdateTbaShipping_SetARunsLotNumber()
         {
             int before = MYSQLDB.GetShipping().Count;
 
@@ -339,6 +339,10 @@ namespace DALRIRIA.Tests
             List<DbBoomVar> runs = MYSQLDB.GetShipping();
             Assert.Equal(before + 1, runs.Count);
             Assert.Equal("X", Sql("SELECT LotNumber FROM RUN WHERE RUNID = @id", runs.Last().RUNID));
+
+            Sql("UPDATE RUN SET PriKeyCust = 7 WHERE RUNID = @id", runs.Last().RUNID);
+            MYSQLDB.UpdateTbaShipping("7", "Y");
+            Assert.Equal("Y", Sql("SELECT LotNumber FROM RUN WHERE RUNID = @id", runs.Last().RUNID));
         }
 
         [Fact]
