@@ -2550,8 +2550,12 @@ namespace DALRIRIA
                 throw ex;
 
             }
+            finally
+            {
 
-            connection.Close();
+                connection.Close();
+
+            }
 
             // return list to be displayed  
             return boomVar;
