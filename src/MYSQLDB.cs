@@ -35,9 +35,9 @@ namespace DALRIRIA
 
             // File.ReadAllLines throws if the file is missing or unreadable. No query can run
             // until this file can be read.
-            string[] sN3 = File.ReadAllLines(CONST_CONFIGFILE);
+            string[] lines = File.ReadAllLines(CONST_CONFIGFILE);
 
-            foreach (string line in sN3)
+            foreach (string line in lines)
             {
                 // The line is split at its first '=' only, so a value may itself contain '='.
                 // For example, "MYSQL_PASS=a=b" gives "a=b". Keys and values are not trimmed, so
