@@ -49,23 +49,23 @@ namespace DALRIRIA
                 // does not exist.
                 if (words[0] == "MYSQL_HOST")
                 {
-                    boomFileMYSqlHost = words[1].ToString();
+                    boomFileMYSqlHost = words[1];
                 }
                 if (words[0] == "MYSQL_PORT")
                 {
-                    boomFileMYSqlPort = words[1].ToString();
+                    boomFileMYSqlPort = words[1];
                 }
                 if (words[0] == "MYSQL_DB")
                 {
-                    boomFileMYSqlDB = words[1].ToString();
+                    boomFileMYSqlDB = words[1];
                 }
                 if (words[0] == "MYSQL_USER")
                 {
-                    boomFileMYSqlUID = words[1].ToString();
+                    boomFileMYSqlUID = words[1];
                 }
                 if (words[0] == "MYSQL_PASS")
                 {
-                    boomFileMYSqlPass = words[1].ToString();
+                    boomFileMYSqlPass = words[1];
                 }
 
             }
