@@ -1904,12 +1904,9 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
                
                     // ORDERED_BY takes boomPassInitials, and CODE takes boomPassShippingInitials.
                     string query = "UPDATE WORKIN SET DATE=@DATE, CUSTCODE=@CUSTCODE, LAB=@LAB, NAME=@NAME, MATRIX=@MATRIX, TARGET=@TARGET, EXPIRES=@EXPIRES, QTY=@QTY, SIZE=@SIZE, CON_TYPE=@CON_TYPE, COMMENTS=@COMMENTS, CODE=@CODE, ORDERED_BY=@ORDERED_BY, QUANTITY_REQUIRED=@QUANTITY_REQUIRED, RAWMAT=@RAWMAT WHERE WORKINID=@WORKINID";
-                    cmd = new MySqlCommand(query, connection);
 
                     connection.Open();
 
@@ -1992,12 +1989,9 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
                 
                     // LMKNUM, DATE and SHIPPING_DATE are not in the SET list.
                     string query = "UPDATE WORKIN SET CUSTCODE=@CUSTCODE, LAB=@LAB, NAME=@NAME, MATRIX=@MATRIX, TARGET=@TARGET, EXPIRES=@EXPIRES, QTY=@QTY, SIZE=@SIZE, CON_TYPE=@CON_TYPE, COMMENTS=@COMMENTS, CODE=@CODE, INITIALS=@INITIALS, ASSIGNED=@ASSIGNED, ORDERED_BY=@ORDERED_BY, QUANTITY_REQUIRED=@QUANTITY_REQUIRED, RAWMAT=@RAWMAT WHERE WORKINID=@WORKINID";
-                    cmd = new MySqlCommand(query, connection);
 
                     connection.Open();
 
@@ -2064,12 +2058,9 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
                
 
                     string query = "UPDATE WORKIN SET COMMENTS=@COMMENTS WHERE WORKINID=@WORKINID";
-                    cmd = new MySqlCommand(query, connection);
 
                     connection.Open();
 
@@ -2120,12 +2111,9 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
              
 
                     string query = "UPDATE WORKIN SET ASSIGNED=@ASSIGNED, INITIALS=@INITIALS, COMMENTS=@COMMENTS WHERE WORKINID=@WORKINID";
-                    cmd = new MySqlCommand(query, connection);
 
                     connection.Open();
 
@@ -2178,12 +2166,9 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
               
 
                     string query = "UPDATE CHEMIST SET INITIALS=@INITIALS, NAME=@NAME WHERE CHEMISTID=@CHEMISTID";
-                    cmd = new MySqlCommand(query, connection);
 
                     connection.Open();
 
@@ -2233,12 +2218,9 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
               
 
                     string query = "UPDATE CONTAINER SET CON_TYPE=@CON_TYPE WHERE CONTAINERID=@CONTAINERID";
-                    cmd = new MySqlCommand(query, connection);
 
                     connection.Open();
 
@@ -2292,12 +2274,9 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
               
 
                     string query = "UPDATE PRODUCT SET LMKNUM=@LMKNUM, NAME=@NAME, MATRIX=@MATRIX, EXPIRES=@EXPIRES, TARGET=@TARGET, SpecInstr=@SpecInstr WHERE PRODUCTID=@PRODUCTID";
-                    cmd = new MySqlCommand(query, connection);
 
                     connection.Open();
 
@@ -2350,12 +2329,9 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
              
 
                     string query = "UPDATE RUN SET LotNumber=@LotNumber WHERE PriKeyCust=@PriKeyId";
-                    cmd = new MySqlCommand(query, connection);
 
                     connection.Open();
 
@@ -2449,14 +2425,9 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-                string query = "";
-                cmd = new MySqlCommand(query, connection);
-
                 connection.Open();
 
                 MySqlCommand cmd1 = new MySqlCommand();
-                cmd1.CommandText = query;
 
                 cmd1.CommandText = "INSERT INTO CONTAINER(CON_TYPE) VALUES(?CON_TYPE)";
 
@@ -2504,15 +2475,9 @@ namespace DALRIRIA
 
             try
             {
-                MySqlCommand cmd;
-
-                string query = "";
-
                 string queryCheck = "SELECT COUNT(*) FROM PRODUCT WHERE LMKNUM = @CheckLmknum;";
-                cmd = new MySqlCommand(query, connection);
 
                 MySqlCommand cmd1 = new MySqlCommand();
-                cmd1.CommandText = query;
 
                 // The ?-marked placeholders are filled from the @-named parameters added below.
                 cmd1.CommandText = "INSERT INTO PRODUCT(LMKNUM, NAME, MATRIX, EXPIRES, TARGET, SpecInstr) VALUES(?LMKNUM, ?NAME, ?MATRIX, ?EXPIRES, ?TARGET, ?SpecInstr)";
@@ -2572,15 +2537,9 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
-                string query = "";
-                cmd = new MySqlCommand(query, connection);
-
                 connection.Open();
 
                 MySqlCommand cmd1 = new MySqlCommand();
-                cmd1.CommandText = query;
 
                 cmd1.CommandText = "INSERT INTO RUN(LotNumber) VALUES(?LotNumber)";
 
@@ -2642,16 +2601,9 @@ namespace DALRIRIA
             {
 
 
-                MySqlCommand cmd;
-
-                string query = "";
-
-                cmd = new MySqlCommand(query, connection);
-
                 connection.Open();
 
                 MySqlCommand cmd1 = new MySqlCommand();
-                cmd1.CommandText = query;
 
                 // Column order and placeholder order must stay paired one to one. The parameters
                 // themselves are matched by name.
@@ -2718,11 +2670,8 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
      
                 string query = "UPDATE WORKIN SET ASSIGNED=@ASSIGNED, INITIALS=@INITIALS, COMMENTS=@COMMENTS WHERE WORKINID=@WORKINID";
-                cmd = new MySqlCommand(query, connection);
 
                 connection.Open();
 
@@ -2777,10 +2726,7 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
                 string query = "INSERT INTO CHEMIST(INITIALS, NAME, ORDINPUT) VALUES(?INITIALS, ?NAME, ?ORDINPUT)";
-                cmd = new MySqlCommand(query, connection);
 
                 connection.Open();
 
@@ -2835,10 +2781,7 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
                 string query = "INSERT INTO CHEMIST(INITIALS, NAME, ORDINPUT) VALUES(?INITIALS, ?NAME, ?ORDINPUT)";
-                cmd = new MySqlCommand(query, connection);
 
                 connection.Open();
 
@@ -2884,10 +2827,7 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
                 string query = "DELETE FROM WORKIN WHERE WORKINID=@WORKINID";
-                cmd = new MySqlCommand(query, connection);
 
                 connection.Open();
 
@@ -2931,10 +2871,7 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
                 string query = "DELETE FROM CHEMIST WHERE CHEMISTID=@CHEMSITID";
-                cmd = new MySqlCommand(query, connection);
 
                 connection.Open();
 
@@ -2980,10 +2917,7 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
                 string query = "DELETE FROM PRODUCT WHERE PRODUCTID=@PRODUCTID";
-                cmd = new MySqlCommand(query, connection);
 
                 connection.Open();
 
@@ -3027,10 +2961,7 @@ namespace DALRIRIA
             try
             {
 
-                MySqlCommand cmd;
-
                 string query = "DELETE FROM CONTAINER WHERE CONTAINERID=@CONTAINERID";
-                cmd = new MySqlCommand(query, connection);
 
                 connection.Open();
 
