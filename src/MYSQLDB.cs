@@ -1334,7 +1334,7 @@ namespace DALRIRIA
         public static List<DbBoomVar> GetContainerDetails(string boomPassContainerKey)
         {
 
-            List<DbBoomVar> boomOrderDetails = new List<DbBoomVar>();
+            List<DbBoomVar> boomContainerDetails = new List<DbBoomVar>();
 
 
             var connection = GetConnection();
@@ -1360,7 +1360,7 @@ namespace DALRIRIA
                     boomVar.CONTAINERID = (int)rdr["CONTAINERID"];
                     boomVar.CON_TYPE = rdr["CON_TYPE"].ToString();
 
-                    boomOrderDetails.Add(boomVar);
+                    boomContainerDetails.Add(boomVar);
 
                 }
 
@@ -1383,7 +1383,7 @@ namespace DALRIRIA
             }
 
             // return list to be displayed  
-            return boomOrderDetails;
+            return boomContainerDetails;
 
         }
 
@@ -1613,7 +1613,7 @@ namespace DALRIRIA
         public static List<DbBoomVar> GetProductDetails(string boomPassProductKey)
         {
 
-            List<DbBoomVar> boomOrderDetails = new List<DbBoomVar>();
+            List<DbBoomVar> boomProductDetails = new List<DbBoomVar>();
 
 
             var connection = GetConnection();
@@ -1653,7 +1653,7 @@ namespace DALRIRIA
                     boomVar.PRODUCTLOCATION = rdr["LOCATION"].ToString();
                     boomVar.PRODUCTSpecInstr = rdr["SpecInstr"].ToString();
 
-                    boomOrderDetails.Add(boomVar);
+                    boomProductDetails.Add(boomVar);
 
                 }
 
@@ -1676,7 +1676,7 @@ namespace DALRIRIA
             }
 
             // return list to be displayed  
-            return boomOrderDetails;
+            return boomProductDetails;
 
         }
 
@@ -1687,7 +1687,7 @@ namespace DALRIRIA
         public static List<DbBoomVar> GetProductByLmkNum(string boomPassLmkNum)
         {
 
-            List<DbBoomVar> boomOrderDetails = new List<DbBoomVar>();
+            List<DbBoomVar> boomProducts = new List<DbBoomVar>();
 
 
             var connection = GetConnection();
@@ -1717,7 +1717,7 @@ namespace DALRIRIA
                     boomVar.PRODUCTTARGET = rdr["TARGET"].ToString();
                     boomVar.PRODUCTSpecInstr = rdr["SpecInstr"].ToString();
 
-                    boomOrderDetails.Add(boomVar);
+                    boomProducts.Add(boomVar);
 
                 }
 
@@ -1740,7 +1740,7 @@ namespace DALRIRIA
             }
 
             // return list to be displayed  
-            return boomOrderDetails;
+            return boomProducts;
 
         }
 
@@ -1751,7 +1751,7 @@ namespace DALRIRIA
         public static List<DbBoomVar> GetProductByMatrix(string boomPassSearchMatrix)
         {
 
-            List<DbBoomVar> boomOrderDetails = new List<DbBoomVar>();
+            List<DbBoomVar> boomProducts = new List<DbBoomVar>();
 
 
             var connection = GetConnection();
@@ -1782,7 +1782,7 @@ namespace DALRIRIA
                     boomVar.PRODUCTTARGET = rdr["TARGET"].ToString();
                     boomVar.PRODUCTSpecInstr = rdr["SpecInstr"].ToString();
 
-                    boomOrderDetails.Add(boomVar);
+                    boomProducts.Add(boomVar);
 
                 }
 
@@ -1805,7 +1805,7 @@ namespace DALRIRIA
             }
 
             // return list to be displayed  
-            return boomOrderDetails;
+            return boomProducts;
 
         }
 
@@ -1817,7 +1817,7 @@ namespace DALRIRIA
         public static List<DbBoomVar> GetProductByMaterial(string boomPassSearchMaterial)
         {
 
-            List<DbBoomVar> boomOrderDetails = new List<DbBoomVar>();
+            List<DbBoomVar> boomProducts = new List<DbBoomVar>();
 
 
             var connection = GetConnection();
@@ -1848,7 +1848,7 @@ namespace DALRIRIA
                     boomVar.PRODUCTTARGET = rdr["TARGET"].ToString();
                     boomVar.PRODUCTSpecInstr = rdr["SpecInstr"].ToString();
 
-                    boomOrderDetails.Add(boomVar);
+                    boomProducts.Add(boomVar);
 
                 }
 
@@ -1871,7 +1871,7 @@ namespace DALRIRIA
             }
 
             // return list to be displayed  
-            return boomOrderDetails;
+            return boomProducts;
 
         }
 
