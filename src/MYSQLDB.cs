@@ -1,7 +1,6 @@
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.IO;
 using System.Windows.Forms;
 
@@ -2506,7 +2505,7 @@ namespace DALRIRIA
                     cmd1.Connection = connection;
                     cmd1.ExecuteNonQuery();
                     MessageBox.Show("Product Added");
-                };
+                }
 
             }
             catch (MySqlException ex)
